@@ -713,7 +713,7 @@ namespace Main
             {
                 // capture is null until a preview has started; the resulting exception is reported
                 // by the catch below.
-                capture.PropertyPages[intDevice].Show(this);
+                capture.PropertyPages[0].Show(this);
             }
             catch (Exception exception)
             {
@@ -775,7 +775,9 @@ namespace Main
                 this.capture.Stop();
                 this.capture.Dispose();
             }
-            Application.Exit();
+            // Mono's Application.Exit raises FormClosing again, with this reason; it must not recurse.
+            if (e.CloseReason != CloseReason.ApplicationExitCall)
+                Application.Exit();
 
         }
 

@@ -112,10 +112,8 @@ namespace Main
                 // Elevated rights are usually needed to write under LocalMachine; without them the
                 // write throws and false is returned.
                 RegistryHive bKey = GetBaseHive(sBaseKey);
-                // OpenRemoteBaseKey with an empty machine name opens the hive on the local
-                // machine; this key is closed only on the success path, so an exception leaves it
-                // open.
-                RegistryKey baseRegistryKey = RegistryKey.OpenRemoteBaseKey(bKey, string.Empty);
+                // This key is closed only on the success path, so an exception leaves it open.
+                RegistryKey baseRegistryKey = RegistryKey.OpenBaseKey(bKey, RegistryView.Default);
                 RegistryKey rk = baseRegistryKey.CreateSubKey(sSubKey);
                 rk.Close();
                 baseRegistryKey.Close();
@@ -135,7 +133,7 @@ namespace Main
             try
             {
                 RegistryHive bKey = GetBaseHive(sBaseKey);
-                RegistryKey baseRegistryKey = RegistryKey.OpenRemoteBaseKey(bKey, string.Empty);
+                RegistryKey baseRegistryKey = RegistryKey.OpenBaseKey(bKey, RegistryView.Default);
                 // Precondition: the subkey must already exist. OpenSubKey returns null when it is
                 // missing, so rk.SetValue throws and the method returns false; callers call
                 // CreateSubKey first for that reason.
@@ -200,7 +198,7 @@ namespace Main
             try
             {
                 RegistryHive bKey = GetBaseHive(sBaseKey);
-                RegistryKey baseRegistryKey = RegistryKey.OpenRemoteBaseKey(bKey, string.Empty);
+                RegistryKey baseRegistryKey = RegistryKey.OpenBaseKey(bKey, RegistryView.Default);
                 //在HKEY任主键下得到子键
                 RegistryKey rk = baseRegistryKey.OpenSubKey(sSubKey);
                 //获得键值的值

@@ -37,6 +37,7 @@ namespace Main
 		UdpClient myUdpClient = new UdpClient();
 		private TcpListener listener ;
 		private string strPort;
+		private string strIPAddress;
 		private int port;
 		IContainer components;
 	    private System.Windows.Forms.Button btnPreViewPause;
@@ -127,6 +128,7 @@ namespace Main
             {
                 this.intDevice = (int.Parse(strServerDevice));
             }
+             strIPAddress = reg.GetOption("IPAddress");
              strPort = reg.GetOption("Port");
             if (strPort.Length == 0)
             {
@@ -321,7 +323,7 @@ namespace Main
 			{ 
 				try
 				{
-					IPEndPoint endPoint = new IPEndPoint(IPAddress.Broadcast, port);
+					IPEndPoint endPoint = new IPEndPoint(strIPAddress.Length == 0 ? IPAddress.Broadcast : IPAddress.Parse(strIPAddress), port);
 
 					myUdpClient.EnableBroadcast=true;
 
@@ -403,7 +405,9 @@ namespace Main
                 capture.Dispose();
             }
 
-            Application.Exit();
+            // Mono's Application.Exit raises FormClosing again, with this reason; it must not recurse.
+            if (e.CloseReason != CloseReason.ApplicationExitCall)
+                Application.Exit();
               
 		}
 

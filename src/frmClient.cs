@@ -1192,9 +1192,10 @@ namespace Main
             }
             catch
             {
-                Application.Exit();
             }
-            Application.Exit();
+            // Mono's Application.Exit raises FormClosing again, with this reason; it must not recurse.
+            if (e.CloseReason != CloseReason.ApplicationExitCall)
+                Application.Exit();
         }
     }//frmclient
 }//namespace
