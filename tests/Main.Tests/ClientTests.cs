@@ -61,15 +61,18 @@ namespace Main.Tests
         {
             Camera("cam0", Color.Black, Color.White);
             Option("Sensitivity", "60");
-            Option("Saveto", Dir);
+            Option("Saveto", Save);
             frmClient client = OpenWithServer();
             ListBox log = Get<ListBox>(client, "listBoxLog");
             PictureBox captured = Get<PictureBox>(client, "picCaptured1");
 
             Click(client, "mnuStartDetect");
             Assert.True(WaitFor(() => log.Items.Count > 0, 15000));
-            Assert.True(System.IO.File.Exists(Dir + "\\" + log.Items[0]));
+            Assert.True(System.IO.File.Exists(Save + "\\" + log.Items[0]));
             Assert.NotNull(captured.Image);
+            // The log hands the snapshot to the image viewer, which Mono reports it can't start.
+            log.SelectedIndex = 0;
+            Assert.Throws<System.ComponentModel.Win32Exception>(() => Call(client, "listBoxLog_MouseClick", log, null));
 
             Click(client, "btnStopDetect");
             Pump(600);

@@ -38,7 +38,7 @@ namespace Main.Tests
         public void ChangingFramesRaiseTheSmallAlarmAtTheDefaultSensitivityUntilDetectStops()
         {
             Camera("cam0", Color.Black, Color.White);
-            Option("Saveto", Dir);
+            Option("Saveto", Save);
             Local local = Open(() => new Local());
             PictureBox captured = Get<PictureBox>(local, "picCaptured1");
 
@@ -61,14 +61,14 @@ namespace Main.Tests
         {
             Camera("cam0", Color.Black, Color.White);
             Option("Sensitivity", "60");
-            Option("Saveto", Dir);
+            Option("Saveto", Save);
             Local local = Open(() => new Local());
             ListBox log = Get<ListBox>(local, "listBoxLog");
 
             Click(local, "mnuStartDetect");
             Assert.True(WaitFor(() => log.Items.Count > 0));
             Click(local, "btnStopDetect");
-            string snapshot = Dir + "\\" + log.Items[0];
+            string snapshot = Save + "\\" + log.Items[0];
             Assert.Matches(@"^\d{14}\.jpg$", (string)log.Items[0]);
             using (Image saved = Image.FromFile(snapshot))
                 Assert.Equal(320, saved.Width);

@@ -3,25 +3,12 @@ using System.Drawing;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
-using Microsoft.Win32;
 using Xunit;
 
 namespace Main.Tests
 {
     public class TrialTests : WindowTest
     {
-        private static void Licence(string name, string value)
-        {
-            using (RegistryKey key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\SELVITIX.COM\Camera2010-lan"))
-                key.SetValue(name, value);
-        }
-
-        private static string Licence(string name)
-        {
-            using (RegistryKey key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\SELVITIX.COM\Camera2010-lan"))
-                return (string)key.GetValue(name);
-        }
-
         /// <summary>Program.Main with these arguments; true when it ran a window.</summary>
         private static bool RunProgram(params string[] args)
         {
@@ -50,7 +37,7 @@ namespace Main.Tests
         public void After30DaysTheRegisterDialogOpensAndTheProgramEndsWithoutItsWindow(string window)
         {
             Camera("cam0", Color.Red);
-            Licence("installingdate", DateTime.Today.AddDays(-31).ToShortDateString());
+            Option("installingdate", DateTime.Today.AddDays(-31).ToShortDateString(), Licensing);
 
             Assert.False(RunProgram(window));
             Form register = Dialogs.OfType<frmRegister>().Single();
@@ -63,15 +50,15 @@ namespace Main.Tests
             Camera("cam0", Color.Red);
             Local local = Open(() => new Local());
             Assert.EndsWith(" (Unregistered Version)", local.Text);
-            Assert.Equal(DateTime.Today.ToShortDateString(), Licence("installingdate"));
+            Assert.Equal(DateTime.Today.ToShortDateString(), GetOption("installingdate", Licensing));
         }
 
         [Fact]
         public void ARegisteredStartIsNotLimited()
         {
             Camera("cam0", Color.Red);
-            Licence("installingdate", DateTime.Today.AddDays(-31).ToShortDateString());
-            Licence("Registed", "1");
+            Option("installingdate", DateTime.Today.AddDays(-31).ToShortDateString(), Licensing);
+            Option("Registed", "1", Licensing);
             Assert.True(RunProgram());
             Assert.Empty(Dialogs.OfType<frmRegister>());
         }
@@ -89,8 +76,8 @@ namespace Main.Tests
             Get<TextBox>(register, "txtCode").Text = "ABCD-1234-EFGH";
             Click(register, "btnRegister");
             Assert.Equal("The registration code is not valid.", Messages.Last());
-            Assert.Null(Licence("Registed"));
-            Assert.Null(Licence("REGISTCODE"));
+            Assert.Null(GetOption("Registed", Licensing));
+            Assert.Null(GetOption("REGISTCODE", Licensing));
             register.Close();
         }
 

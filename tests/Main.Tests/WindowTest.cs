@@ -28,6 +28,8 @@ namespace Main.Tests
         }
 
         protected readonly string Dir;
+        /// <summary>The save folder the tests set; the windows save into it as "Save\name".</summary>
+        protected readonly string Save;
         /// <summary>The texts of the message boxes the watcher closed.</summary>
         protected readonly List<string> Messages = new List<string>();
         /// <summary>Each dialog the watcher met; the handler may answer it, else it is cancelled.</summary>
@@ -39,9 +41,10 @@ namespace Main.Tests
         protected WindowTest()
         {
             Dir = Path.Combine(Path.GetTempPath(), "main-tests-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(Dir);
-            Registry.LocalMachine.DeleteSubKeyTree(@"SOFTWARE\ObleRo\LAN", false);
-            Registry.LocalMachine.DeleteSubKeyTree(@"SOFTWARE\SELVITIX.COM\Camera2010-lan", false);
+            Save = Path.Combine(Dir, "save");
+            Directory.CreateDirectory(Save);
+            Registry.LocalMachine.DeleteSubKeyTree(Options, false);
+            Registry.LocalMachine.DeleteSubKeyTree(Licensing, false);
             Environment.SetEnvironmentVariable("CAMERA_DIR", Path.Combine(Dir, "cameras"));
             watcher.Interval = 100;
             watcher.Tick += Watch;
@@ -93,6 +96,7 @@ namespace Main.Tests
             }
             Pump(300);
             watcher.Dispose();
+            Directory.Delete(Dir, true);
         }
 
         /// <summary>Shows a window the way Program.Main does, and closes it after the test.</summary>
@@ -119,15 +123,18 @@ namespace Main.Tests
                 }
         }
 
-        protected static void Option(string name, string value)
+        protected const string Options = @"SOFTWARE\ObleRo\LAN";
+        protected const string Licensing = @"SOFTWARE\SELVITIX.COM\Camera2010-lan";
+
+        protected static void Option(string name, string value, string subKey = Options)
         {
-            using (RegistryKey key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\ObleRo\LAN"))
+            using (RegistryKey key = Registry.LocalMachine.CreateSubKey(subKey))
                 key.SetValue(name, value);
         }
 
-        protected static string GetOption(string name)
+        protected static string GetOption(string name, string subKey = Options)
         {
-            using (RegistryKey key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\ObleRo\LAN"))
+            using (RegistryKey key = Registry.LocalMachine.CreateSubKey(subKey))
                 return (string)key.GetValue(name);
         }
 
