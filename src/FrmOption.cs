@@ -30,16 +30,9 @@ namespace Main
         {
             InitializeComponent();
 
-            Filters filters = new Filters();
-            for (int i = 0; i < filters.VideoInputDevices.Count; i++)
-                cboDevice.Items.Add(filters.VideoInputDevices[i].Name);
-
             // Empty options show the defaults that the windows' GetSettings use.
             Registhelper h = new Registhelper();
-            int device;
-            int.TryParse(h.GetOption("Device"), out device);
-            if (device < cboDevice.Items.Count)
-                cboDevice.SelectedIndex = device;
+            ShowCameras(cboDevice, h.GetOption("Device"));
             string sensitivity = h.GetOption("Sensitivity");
             numSensitivity.Value = int.Parse(sensitivity == "" ? "10" : sensitivity);
             chkSoundEnable.Checked = h.GetOption("SoundEnable") != "False";
@@ -48,6 +41,20 @@ namespace Main
             txtSoundfrom.Text = h.GetOption("Soundfrom");
             chkSnapshot.Checked = h.GetOption("IsSnapshot") != "False";
             txtSaveto.Text = h.GetOption("Saveto");
+        }
+
+        /// <summary>
+        /// Lists the cameras and selects the one at the stored index, the first when none is stored.
+        /// </summary>
+        internal static void ShowCameras(ComboBox combo, string device)
+        {
+            Filters filters = new Filters();
+            for (int i = 0; i < filters.VideoInputDevices.Count; i++)
+                combo.Items.Add(filters.VideoInputDevices[i].Name);
+            int index;
+            int.TryParse(device, out index);
+            if (index < combo.Items.Count)
+                combo.SelectedIndex = index;
         }
 
         protected virtual void SaveOptions()

@@ -1,7 +1,6 @@
 using System;
 using System.Net;
 using System.Windows.Forms;
-using DirectX.Capture;
 
 namespace Main
 {
@@ -23,15 +22,8 @@ namespace Main
         {
             InitializeComponent();
 
-            Filters filters = new Filters();
-            for (int i = 0; i < filters.VideoInputDevices.Count; i++)
-                cboDevice.Items.Add(filters.VideoInputDevices[i].Name);
-
             Registhelper h = new Registhelper();
-            int device;
-            int.TryParse(h.GetOption("serverDevice"), out device);
-            if (device < cboDevice.Items.Count)
-                cboDevice.SelectedIndex = device;
+            FrmOption.ShowCameras(cboDevice, h.GetOption("serverDevice"));
             string port = h.GetOption("Port");
             numPort.Value = int.Parse(port == "" ? "1026" : port);
             txtIPAddress.Text = h.GetOption("IPAddress");
