@@ -814,6 +814,7 @@ namespace Main
 			// the bits, which lets the GDI handle be deleted right after.
 			hBitmap1 = ((Bitmap)this.pictureBox1.Image).GetHbitmap();	// no dispose will run out memory
 			this.pictureBox1.Image = Image.FromHbitmap(hBitmap1);
+			if(box1!=null)box1.Dispose();
 			this.box1=(Bitmap)this.pictureBox1.Image;
 			pictureBox1.Image=null;
 			DeleteObject(hBitmap1);
@@ -828,7 +829,9 @@ namespace Main
 			hBitmap2 = ((Bitmap)this.pictureBox2.Image).GetHbitmap();	// no dispose will run out memory
 			this.pictureBox2.Image = Image.FromHbitmap(hBitmap2);
 			// picture2 keeps the full-size frame for display and snapshots, because zominbox2
-			// replaces box2 with a thumbnail.
+			// replaces box2 with a thumbnail; both of the last pass are released here.
+			if(box2!=null)box2.Dispose();
+			if(picture2!=null)picture2.Dispose();
 			box2=this.picture2=(Bitmap)this.pictureBox2.Image;
 			pictureBox2.Image=null;
 			DeleteObject(hBitmap2);
@@ -908,7 +911,7 @@ namespace Main
 
 				// The one-second stamp doubles as the snapshot file name; comparing it with the
 				// previous stamp allows at most one sound and one file per stamp.
-				strCaptime=System.DateTime.Now.ToString ("yyyyMMddhhmmss");
+				strCaptime=System.DateTime.Now.ToString ("yyyyMMddHHmmss");
 				if(strCaptime!=strLastCaptime)
 				{
 				if(count3>=differencePercent*2)	// image significant different detect 2 times.
@@ -973,6 +976,9 @@ namespace Main
             Font font = new Font(this.Font.Name, 20, FontStyle.Bold);
             g.DrawString(tstring, font, Brushes.Black, 0, 0);
             picture3.Save(filenamecapime, System.Drawing.Imaging.ImageFormat.Jpeg);
+            g.Dispose();
+            font.Dispose();
+            picture3.Dispose();
             
             // Only the file name is logged. A click rebuilds the path from the current strSaveto,
             // so entries saved before a folder change resolve against the new folder.
@@ -989,7 +995,9 @@ namespace Main
             myheight = (int)(box1.Height*scal);
 
             myCallback = new Image.GetThumbnailImageAbort(abort);
+            Bitmap frame = box1;
             box1=(Bitmap)box1.GetThumbnailImage(mywidth,myheight,myCallback,IntPtr.Zero);
+            frame.Dispose();
 
         }
         public void zominbox2()

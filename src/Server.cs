@@ -276,6 +276,11 @@ namespace Main
 
 		private void btnServerStart_Click(object sender, System.EventArgs e)
 		{
+			if (btnServerStart.Enabled == false)
+			{
+				return;
+			}
+
 			if (btnPreViewStart.Enabled ==true )
 			{
 				btnPreViewStart_Click(null, null);
@@ -341,6 +346,8 @@ namespace Main
 					smallImag.Save (mem,System.Drawing.Imaging.ImageFormat.Jpeg );
 					mem.Flush();
 					byteImage = mem.ToArray();
+					mem.Close();
+					smallImag.Dispose();
 				
 					myUdpClient.Send(byteImage, byteImage.Length , endPoint);
 				}
@@ -374,7 +381,11 @@ namespace Main
 		private void btnServerStop_Click(object sender, System.EventArgs e)
 		{
 			this.ServerDone = true ;
-			threadListen.Abort();
+			if (threadListen != null)
+			{
+				threadListen.Abort();
+			}
+			myUdpClient.Close();
 			btnServerStart.Enabled =   true;
 			timer1.Enabled =btnServerStop.Enabled = false;
 			this.groupBoxPreview.Enabled = true;

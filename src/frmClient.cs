@@ -379,8 +379,11 @@ namespace Main
                 mem2 = new MemoryStream(bytRecIn, true);
 
                 mem2.Read(bytRecIn, 0, bytRecIn.Length);
+                mem2.Position = 0;
 
-                pictureBox.Image = Image.FromStream(mem2);
+                // The frame is shown from the UI thread, where detection reads pictureBox.Image.
+                Image frame = Image.FromStream(mem2);
+                BeginInvoke((MethodInvoker)delegate { pictureBox.Image = frame; });
             }
             catch
             {
@@ -420,6 +423,8 @@ namespace Main
             hBitmap1 = ((Bitmap)pictureBox1.Image).GetHbitmap();
             pictureBox1.Image = Image.FromHbitmap(hBitmap1);
 
+            if (box1 != null)
+                box1.Dispose();
             box1 = (Bitmap)pictureBox1.Image;
             pictureBox1.Image = null;
 
@@ -434,7 +439,11 @@ namespace Main
             pictureBox2.Image = Image.FromHbitmap(hBitmap2);
 
             // picture2 keeps the full-size frame for snapshots, while box2 is replaced by a
-            // thumbnail in zominbox2.
+            // thumbnail in zominbox2; both of the last pass are released here.
+            if (box2 != null)
+                box2.Dispose();
+            if (picture2 != null)
+                picture2.Dispose();
             box2 = picture2 = (Bitmap)pictureBox2.Image;
             pictureBox2.Image = null;
 
@@ -532,7 +541,7 @@ namespace Main
 
                 // Timestamps are to the second, so at most one alarm and one snapshot file are
                 // produced for each distinct stamp.
-                strCaptime = DateTime.Now.ToString("yyyyMMddhhmmss");
+                strCaptime = DateTime.Now.ToString("yyyyMMddHHmmss");
                 if (strCaptime != strLastCaptime)
                 {
                     // Because percent never exceeds 100, the louder alarm and the snapshot can
@@ -580,6 +589,9 @@ namespace Main
             // The time is drawn on a clone, so the frame shown in picCaptured1 stays unmarked.
             g.DrawString(nowshow, f, Brushes.Black, 0, 0);
             picture3.Save(imgpath, ImageFormat.Jpeg);
+            g.Dispose();
+            f.Dispose();
+            picture3.Dispose();
 
             listBoxLog.Items.Add(strCaptime + ".jpg");
 
@@ -596,8 +608,10 @@ namespace Main
             myCallback = new Image.GetThumbnailImageAbort(abort);
 
             //added 2005/11/27 for zooming
+            Bitmap frame = box1;
             box1 =
                 (Bitmap)box1.GetThumbnailImage(mywidth, myheight, myCallback, IntPtr.Zero);
+            frame.Dispose();
         }
 
         public void zominbox2()

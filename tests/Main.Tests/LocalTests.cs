@@ -1,3 +1,4 @@
+using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.IO;
@@ -65,11 +66,15 @@ namespace Main.Tests
             Local local = Open(() => new Local());
             ListBox log = Get<ListBox>(local, "listBoxLog");
 
+            string started = DateTime.Now.ToString("yyyyMMddHHmmss");
             Click(local, "mnuStartDetect");
             Assert.True(WaitFor(() => log.Items.Count > 0));
             Click(local, "btnStopDetect");
             string snapshot = Save + "\\" + log.Items[0];
             Assert.Matches(@"^\d{14}\.jpg$", (string)log.Items[0]);
+            // The stamp counts the hours of the whole day, so an afternoon alarm can't overwrite a morning one.
+            string stamp = ((string)log.Items[0]).Substring(0, 14);
+            Assert.InRange(stamp, started, DateTime.Now.ToString("yyyyMMddHHmmss"));
             using (Image saved = Image.FromFile(snapshot))
                 Assert.Equal(320, saved.Width);
             Assert.NotNull(Get<PictureBox>(local, "picCaptured1").Image);

@@ -3,6 +3,7 @@ using System.Drawing.Imaging;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -52,7 +53,13 @@ namespace Main.Tests
                 Server server = Open(() => new Server());
                 Assert.True(WaitFor(() => Get<PictureBox>(server, "pictureBox").Image != null));
 
+                // Stop before any start does nothing.
+                Click(server, "mnuStopServer");
                 Click(server, "mnuStartServer");
+                // A second Start while it runs starts no second sender, which Stop would not end.
+                Thread sender = Get<Thread>(server, "threadListen");
+                Click(server, "mnuStartServer");
+                Assert.Same(sender, Get<Thread>(server, "threadListen"));
                 Label state = Get<Label>(server, "lblServerState");
                 Assert.Equal("Running Now, Access PassWord:   " + port, state.Text);
                 using (Image frame = Receive(listener))
