@@ -504,13 +504,13 @@ namespace Main
 			}
 		}
 
-		private void menuItem2_Click(object sender, EventArgs e)
+		private void mnuStartServer_Click(object sender, EventArgs e)
 		{
 			btnServerStart_Click(null, null);
 
 		}
 
-		private void menuItem3_Click(object sender, EventArgs e)
+		private void mnuStopServer_Click(object sender, EventArgs e)
 		{
 			btnServerStop_Click(null, null);
 		}
@@ -746,13 +746,13 @@ namespace Main
             // 
             this.mnuStartServer.Index = 4;
             this.mnuStartServer.Text = "S&tart Server";
-            this.mnuStartServer.Click += new System.EventHandler(this.menuItem2_Click);
+            this.mnuStartServer.Click += new System.EventHandler(this.mnuStartServer_Click);
             // 
             // mnuStopServer
             // 
             this.mnuStopServer.Index = 5;
             this.mnuStopServer.Text = "St&op Server";
-            this.mnuStopServer.Click += new System.EventHandler(this.menuItem3_Click);
+            this.mnuStopServer.Click += new System.EventHandler(this.mnuStopServer_Click);
             // 
             // menuOptions
             // 

@@ -798,7 +798,7 @@ namespace Main
         {
             btnStartDetect_Click(null, null);
         }
-        private void menuItem2_Click(object sender, EventArgs e)
+        private void mnuStopDetect_Click(object sender, EventArgs e)
         {
             btnStopDetect_Click(null, null);
         }
@@ -871,7 +871,7 @@ namespace Main
             // 
             this.mnuStopDetect.Index = 5;
             resources.ApplyResources(this.mnuStopDetect, "mnuStopDetect");
-            this.mnuStopDetect.Click += new System.EventHandler(this.menuItem2_Click);
+            this.mnuStopDetect.Click += new System.EventHandler(this.mnuStopDetect_Click);
             // 
             // menuOnline
             // 
