@@ -855,8 +855,8 @@ namespace Main
 
 			int width = box1.Width;
 			int height = box1.Height;
-			int throughx=30;
-			int count2t=0;
+			int colorSensit=30;
+			int totalCompare=0;
 			int continuous=0;
 			int continuousLimit=5;
 			// Sensitivity is inverted into a threshold: the default "10" gives 90 and "60" gives
@@ -864,22 +864,22 @@ namespace Main
 			differencePercent=100-int.Parse(strSensitivity);
 			int step=1;
 			// The outermost ring of pixels is skipped on every side.
-			for (int width1 =1 ;width1 < width-1 ;width1+=step)
+			for (int x =1 ;x < width-1 ;x+=step)
 			{
-				for(int height1=1;height1<height-1;height1+=step)
+				for(int y=1;y<height-1;y+=step)
 				{
 					// Pixel: 給予一個Point可以得到其值,即Get该点的颜色:
-					Color aiColor = box1.GetPixel(width1,height1);
-					int aiR = aiColor.R;  int aiG = aiColor.G;  int aiB = aiColor.B;
+					Color cl1 = box1.GetPixel(x,y);
+					int R1 = cl1.R;  int G1 = cl1.G;  int B1 = cl1.B;
 
-					Color aiColor2 = box2.GetPixel(width1,height1);
-					int base2001R = aiColor2.R;  int base2001G = aiColor2.G;  int base2001B = aiColor2.B;
-					int abdR=System.Math.Abs(base2001R-aiR);
-					int abdG=System.Math.Abs(base2001G-aiG);
-					int abdB=System.Math.Abs(base2001B-aiB);
+					Color cl2 = box2.GetPixel(x,y);
+					int R2 = cl2.R;  int G2 = cl2.G;  int B2 = cl2.B;
+					int dr=System.Math.Abs(R2-R1);
+					int dg=System.Math.Abs(G2-G1);
+					int db=System.Math.Abs(B2-B1);
 					// A pixel counts as changed when the average of its three channel differences
 					// exceeds 30, e.g. (40+30+29)/3 = 33.
-					if((abdR+abdG+abdB)/3>throughx)
+					if((dr+dg+db)/3>colorSensit)
 					{
 						continuous++;
 					}
@@ -888,24 +888,24 @@ namespace Main
 					// changed pixels add 1,000.
 					if(continuous==continuousLimit)
 					{
-						count2t=count2t+continuous;
+						totalCompare=totalCompare+continuous;
 						continuous=0;
 					}
 				}
 			}
 	
-			float countm=width*height;
-			float silder=800;
+			float all=width*height;
+			float percentScale=800;
 			// The count is scaled by 800 and capped at 100. A 192x144 thumbnail has 27,648 pixels,
 			// so 1,000 changed pixels score about 28.9; scoring above 90 needs roughly 11.25% of
 			// pixels changed.
-			float count3=count2t/countm*silder;
-			if(count3 >100)count3=100;
+			float percent=totalCompare/all*percentScale;
+			if(percent >100)percent=100;
 
 			// The score never exceeds 100, so the loud-alarm-and-snapshot branch below (score at
 			// least twice the threshold) can only be reached when the threshold is 50 or less,
 			// i.e. sensitivity 50 or more.
-			if(count3>differencePercent)
+			if(percent>differencePercent)
 			{
 				picCaptured1.Image=(Bitmap)picture2.Clone();
 
@@ -914,7 +914,7 @@ namespace Main
 				strCaptime=System.DateTime.Now.ToString ("yyyyMMddHHmmss");
 				if(strCaptime!=strLastCaptime)
 				{
-				if(count3>=differencePercent*2)	// image significant different detect 2 times.
+				if(percent>=differencePercent*2)	// image significant different detect 2 times.
 				{
                     play_bigsound();
 
