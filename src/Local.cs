@@ -615,9 +615,8 @@ namespace Main
                 System.Windows.Forms.MessageBox.Show("Please insert a Web Camera first,And restart this application!");
                 return;
             }
-            int max = numCam;
             // An out-of-range index falls back to the first camera without any message.
-            if (intDevice > max - 1 || intDevice < 0)
+            if (intDevice > numCam - 1 || intDevice < 0)
                 intDevice = 0;
             if (intDevice < 0)
                 intDevice = 0;
@@ -1190,9 +1189,6 @@ SND_RESOURCE SND_MEMORY:播放载入到内存中的资源
 		/// </summary>
 		private void Local_Resize(object sender, EventArgs e)
 		{
-
-            int height = this.Height;
-            int width = this.Width;
 
 			panel1.Width =listBoxLog.Left-10;
 			panel1.Height =groupBoxDetect.Top-10;

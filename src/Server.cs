@@ -141,8 +141,7 @@ namespace Main
                 MessageBox.Show("Please insert a Web Camera first!");
                 return;
             }
-            int number = count;
-            if (intDevice > number - 1)
+            if (intDevice > count - 1)
             {
                 this.intDevice = 0;
             }
@@ -332,14 +331,14 @@ namespace Main
 
 					myUdpClient.EnableBroadcast=true;
 
-					img= (Image)(pictureBox.Image);
+					img= pictureBox.Image;
 
 					mywidth = (int)(img.Width * 0.5);
 					myheight = (int)(img.Height * 0.5);
 
 					Image.GetThumbnailImageAbort callB ;
 					callB = new Image.GetThumbnailImageAbort ( abort );
-					smallImag =  (Bitmap)(img.GetThumbnailImage( mywidth, myheight, callB, (IntPtr) 0));
+					smallImag =  img.GetThumbnailImage( mywidth, myheight, callB, IntPtr.Zero);
 
 
 					mem=new MemoryStream();
@@ -488,10 +487,7 @@ namespace Main
 
 		private void Server_Resize(object sender, EventArgs e)
 		{
-			int intHeight = this.Height;
-			int intWidth = this.Width;
-
-		    this.panel1.Width=intWidth - 30;
+		    this.panel1.Width=this.Width - 30;
             this.panel1.Height = this.groupBoxPreview.Top - 10 ;
 		}
 

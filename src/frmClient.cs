@@ -475,7 +475,7 @@ namespace Main
             int totalCompare = 0;
 
             int countSenPoint = 0;
-            int interval = (int)5;
+            int interval = 5;
             // A higher Sensitivity lowers the threshold. The default "10" gives 90, which needs
             // more than 90 * 27648 / 800 ≈ 3110 changed pixels on a 192x144 thumbnail.
             differencePercent = 100 - int.Parse(strSensitivity);
@@ -720,7 +720,7 @@ namespace Main
             if ( !System.IO.File.Exists(strSaveto + strSnapshotFilename))
                 return;
 
-            System.Diagnostics.Process testprocess = System.Diagnostics.Process.Start(strSaveto + strSnapshotFilename);
+            System.Diagnostics.Process.Start(strSaveto + strSnapshotFilename);
         }
 
         private void listBoxLog_SelectedIndexChanged(object sender, EventArgs e)
@@ -784,8 +784,6 @@ namespace Main
 
         private void frmClient_Resize(object sender, EventArgs e)
         {
-            int h = this.Height;
-            int w = this.Width;
             pictureBox.Width = listBoxLog.Left - 12;
 
             pictureBox.Height = groupBoxDetect.Top - 10;
